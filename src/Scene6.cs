@@ -1,0 +1,73 @@
+using UnityEngine;
+using System.Collections;using UnityEngine.Advertisements;
+/// <summary>
+/// Eating scene: restores the chosen backdrop, freezes the toppings, and shows the end buttons
+/// after five bites.
+/// </summary>
+public class Scene6 : MonoBehaviour {
+    bool helper;
+    public GameObject p;
+    IEnumerator Start()
+    {
+        helper = false;
+        // The bite count is reset here because GameManager outlives each scene load and would
+        // otherwise keep the last round's total.
+        GameManager.Instance.eat = 0;
+        GameObject.Find("BG").GetComponent<tk2dSprite>().SetSprite(GameManager.Instance.bg);
+        // The short wait gives the carried-over cake time to settle in the new scene before its
+        // toppings are changed.
+        yield return new WaitForSeconds(0.3f);
+        for (int a = 0; a < GameObject.Find("Topping_Container").transform.childCount; a++)
+        {
+
+            // Colliders and Lean Touch rotate and scale are removed so the toppings can no longer
+            // be moved while the cake is eaten.
+            GameObject.Find("Topping_Container").transform.GetChild(a).GetComponent<BoxCollider>().enabled = false;
+            Destroy(GameObject.Find("Topping_Container").transform.GetChild(a).gameObject.GetComponent<Lean.Touch.LeanRotate>());
+            Destroy(GameObject.Find("Topping_Container").transform.GetChild(a).gameObject.GetComponent<Lean.Touch.LeanScale>());
+        }
+    }
+	// Update is called once per frame
+	void Update () {
+        if (!helper)
+        {
+            // Five bites end the round; helper makes sure the buttons animate in only once.
+            if (GameManager.Instance.eat >= 5)
+            {
+                helper = true;
+                iTween.MoveTo(GameObject.Find("Eat_Again"), iTween.Hash("x", 1.97f, "y", 2.7f));//animation for eatagain button
+                iTween.MoveTo(GameObject.Find("Home_Button"), iTween.Hash("x", -2.47f, "y", 2.92f));//animation for home button
+                iTween.MoveTo(GameObject.Find("Replay_Button"), iTween.Hash("x", -2.42f, "y", 1.57f));//animation for replay button
+            }
+        }
+	}
+    IEnumerator eat_again_btn()
+    {
+        GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();
+        yield return new WaitForSeconds(0.3f);
+        Application.LoadLevel(Application.loadedLevel);
+        ShowAds.Instance.ShowUnityAd();
+    }
+    IEnumerator home_btn()
+    {
+        ShowAds.Instance.ShowAdmobInterstitial();
+        GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();
+        yield return new WaitForSeconds(0.3f);
+        // The carried-over cake is destroyed by hand, since DontDestroyOnLoad would otherwise keep
+        // it in the menu or a new game.
+        Destroy(GameObject.Find("Cake"));
+        ShowAds.Instance.InitializeAdmobInterstitial();
+        Application.LoadLevel(0);
+        
+    }
+    IEnumerator replay_btn()
+    {
+        ShowAds.Instance.ShowAdmobInterstitial();
+        GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();
+        yield return new WaitForSeconds(0.3f);
+        Destroy(GameObject.Find("Cake"));
+        ShowAds.Instance.InitializeAdmobInterstitial();
+        Application.LoadLevel(1);
+      
+    }
+}
