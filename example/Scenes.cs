@@ -12,7 +12,7 @@ public static class Scenes
     public static readonly (string name, Action lay)[] BuildList =
     {
         ("MainMenu", MainMenu), ("Scene1", () => Loading<Scene1>()), ("Spawning", Empty), ("Scene7", () => Loading<Scene7>()),
-        ("Scene2", Empty), ("Scene3", Empty), ("Scene4", Empty), ("Scene5", Empty), ("Scene6", Empty),
+        ("Scene2", Mixing), ("Scene3", Empty), ("Scene4", Empty), ("Scene5", Empty), ("Scene6", Empty),
     };
 
     static void Empty() { }
@@ -68,5 +68,39 @@ public static class Scenes
         Sprite("Choc", 0, 0, null, 0);
         Sprite("Melt", 0, 1, null, 0);
         Sprite("DepthMask");
+    }
+
+    /// <summary>Each pourer waits off screen; its indicator marks where it is dropped to pour.</summary>
+    static void Mixing()
+    {
+        var level = Add<Scene2>("Scene2");
+        level.e = new Sprite { name = "egg_broken" };
+        level.part = Add<ParticleSystem>("part").gameObject;
+        Sprite("Bowl", 0, -8);
+        var pourers = new[] { ("Flour", 0.97f, -0.03f), ("Sugar", -0.54f, -0.57f), ("Chocolate", 0.36f, -0.29f), ("Milk", -0.84f, 0.01f), ("Egg", -0.1f, -0.21f) };
+        foreach (var (name, x, y) in pourers)
+        {
+            Sprite(name, -8, 1);
+            var hint = Sprite(name + "_Indication", x, y, null, 0);
+            hint.AddComponent<ButtonEffect>().enabled = false;
+            Pulse(hint, name.ToLowerInvariant() + "_scale");
+            if (name == "Egg") continue;
+            Add<ParticleSystem>(name + "_Particle");
+            Sounds(name + "_Sound");
+            Sprite(name + "_in_Bowl", 0, -1.5f).transform.localScale = Vector3.zero;
+        }
+        Sprite("Egg_in_Bowl", 0, -1.5f, null, 0);
+        var blender = Sprite("Blender", -8, 1.036f);
+        Pulse(blender, "blender_scale");
+        Sprite("blender02", 0, 0.5f, blender);
+        Pulse(Sprite("Blender_Indication", 0.2f, -0.5f, null, 0), "blender");
+        Sprite("B_Indication", 0.2f, 0.3f, null, 0).AddComponent<DownArrowEffect>();
+        var mixture = Add<tk2dSpriteAnimator>("Mixture", 0, -1.5f);
+        mixture.clip = new[] { "egg_sugar_mixer01", "egg_sugar_mixer02", "egg_sugar_mixer03", "egg_sugar_mixer04" };
+        mixture.fps = 1;
+        mixture.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
+        Add<ParticleSystem>("Fragments");
+        Sounds("Egg_Break_Sound", "Blender_Sound", "Pick_Sound", "Leave_Sound", "Winning_Sound", "Winning_Sound1", "Button_Sound");
+        Button("Next_Button", 8, 3.68f, level, "next_btn");
     }
 }
