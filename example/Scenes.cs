@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DG.Tweening;
 using UnityEngine;
 
@@ -12,7 +13,7 @@ public static class Scenes
     public static readonly (string name, Action lay)[] BuildList =
     {
         ("MainMenu", MainMenu), ("Scene1", () => Loading<Scene1>()), ("Spawning", Empty), ("Scene7", () => Loading<Scene7>()),
-        ("Scene2", Mixing), ("Scene3", Empty), ("Scene4", Empty), ("Scene5", Empty), ("Scene6", Empty),
+        ("Scene2", Mixing), ("Scene3", Pouring), ("Scene4", Baking), ("Scene5", Empty), ("Scene6", Empty),
     };
 
     static void Empty() { }
@@ -81,9 +82,7 @@ public static class Scenes
         foreach (var (name, x, y) in pourers)
         {
             Sprite(name, -8, 1);
-            var hint = Sprite(name + "_Indication", x, y, null, 0);
-            hint.AddComponent<ButtonEffect>().enabled = false;
-            Pulse(hint, name.ToLowerInvariant() + "_scale");
+            Indicator(name + "_Indication", x, y, name.ToLowerInvariant() + "_scale");
             if (name == "Egg") continue;
             Add<ParticleSystem>(name + "_Particle");
             Sounds(name + "_Sound");
@@ -102,5 +101,54 @@ public static class Scenes
         Add<ParticleSystem>("Fragments");
         Sounds("Egg_Break_Sound", "Blender_Sound", "Pick_Sound", "Leave_Sound", "Winning_Sound", "Winning_Sound1", "Button_Sound");
         Button("Next_Button", 8, 3.68f, level, "next_btn");
+    }
+
+    /// <summary>A draggable item's drop zone: half shown once it may be dragged, swinging, with the item's idle pulse.</summary>
+    static GameObject Indicator(string name, float x, float y, string pulse)
+    {
+        var hint = Sprite(name, x, y, null, 0);
+        hint.AddComponent<ButtonEffect>().enabled = false;
+        Pulse(hint, pulse);
+        return hint;
+    }
+
+    static void Pouring()
+    {
+        var level = Add<Scene3>("Scene3");
+        level.part = Add<ParticleSystem>("part").gameObject;
+        var mold = Sprite("Mold", -1.76f, -8);
+        Sprite("Mixture2", 0, 0.2f, mold).transform.localScale = Vector3.zero;
+        Sprite("Mold_Front", 0, 0, mold);
+        Sprite("Mixture", 0, 0.2f, Sprite("Bowl", 8, -1.65f));
+        Indicator("Bowl_Indication", 0.03f, -0.31f, "bowl_scale");
+        Sprite("Bowl_Front1", 0.03f, -0.31f, null, 0);
+        Sprite("Mixture_1", 0.03f, -0.11f, null, 0);
+        Add<ParticleSystem>("Mixture_Particle");
+        Add<ParticleSystem>("Fragments");
+        Sounds("Pouring_Sound", "Pick_Sound", "Leave_Sound", "Winning_Sound", "Button_Sound");
+        Button("Next_Button", 8, 3.74f, level, "next_btn");
+    }
+
+    /// <summary>The mold waits in the oven behind the door; its drop zone is back inside.</summary>
+    static void Baking()
+    {
+        var level = Add<Scene4>("Scene4");
+        level.part = Add<ParticleSystem>("part").gameObject;
+        level.cake = new Sprite { name = "cake" };
+        level.smoke = Add<ParticleSystem>("Smoke").gameObject;
+        Button("Oven_Door", -0.42f, -0.94f, level, "oven_door");
+        Sprite("Indication", 0.6f, -0.94f).AddComponent<ArrowEffect>();
+        var mold = Sprite("Mold", -0.42f, -0.94f);
+        Sprite("Mixture2", 0, 0.2f, mold);
+        Sprite("Cake", 0, 0.2f, mold, 0);
+        Indicator("Mold_Indication", -0.42f, -0.94f, "mold_scale");
+        Sprite("Mixture2_1", -0.42f, -0.74f, null, 0);
+        Sprite("Mold_Front1", -0.42f, -0.94f, null, 0);
+        var timer = Add<tk2dSpriteAnimator>("Timer", 8, 2.75f);
+        timer.clip = Enumerable.Range(0, 14).Select(i => "timer" + i).ToArray();
+        timer.fps = 1;
+        Add<ParticleSystem>("Fragments");
+        Sounds("Oven_Sound", "Timer_Sound", "Oven_Done_Sound", "Winning_Sound", "Pick_Sound", "Leave_Sound", "Button_Sound");
+        Button("Next_Button", 8, 3.82f, level, "next_btn");
     }
 }
