@@ -13,7 +13,7 @@ public static class Scenes
     public static readonly (string name, Action lay)[] BuildList =
     {
         ("MainMenu", MainMenu), ("Scene1", () => Loading<Scene1>()), ("Spawning", Empty), ("Scene7", () => Loading<Scene7>()),
-        ("Scene2", Mixing), ("Scene3", Pouring), ("Scene4", Baking), ("Scene5", Empty), ("Scene6", Empty),
+        ("Scene2", Mixing), ("Scene3", Pouring), ("Scene4", Baking), ("Scene5", Decorating), ("Scene6", Eating),
     };
 
     static void Empty() { }
@@ -39,9 +39,11 @@ public static class Scenes
         foreach (var name in names) Add<AudioSource>(name);
     }
 
-    static tk2dButton Button(string name, float x, float y, Component target, string message)
+    static tk2dButton Button(string name, float x, float y, Component target, string message) => Button(Sprite(name, x, y), target, message);
+
+    static tk2dButton Button(GameObject go, Component target, string message)
     {
-        var button = Sprite(name, x, y).AddComponent<tk2dButton>();
+        var button = go.AddComponent<tk2dButton>();
         button.targetObject = target.gameObject;
         button.messageName = message;
         return button;
@@ -150,5 +152,57 @@ public static class Scenes
         Add<ParticleSystem>("Fragments");
         Sounds("Oven_Sound", "Timer_Sound", "Oven_Done_Sound", "Winning_Sound", "Pick_Sound", "Leave_Sound", "Button_Sound");
         Button("Next_Button", 8, 3.82f, level, "next_btn");
+    }
+
+    /// <summary>Each box holds a few cards; a card's name is the sprite it picks.</summary>
+    static void Decorating()
+    {
+        var level = Add<Scene5>("Scene5");
+        level.part = Add<ParticleSystem>("part").gameObject;
+        level.part2 = Add<ParticleSystem>("part2").gameObject;
+        level.buttons = Add<UnityEngine.UI.ScrollRect>("Buttons");
+        GameObject Box(string box, string icon, float x, string message, params string[] cards)
+        {
+            Button(icon, x, -5.5f, level, icon.ToLowerInvariant());
+            var go = Sprite(box, 0, -4);
+            for (int i = 0; i < cards.Length; i++)
+            {
+                var card = Sprite(cards[i], i - 1, 0, go);
+                card.AddComponent<GetName>();
+                Button(card, level, message);
+            }
+            go.SetActive(false);
+            return go;
+        }
+        level.melt_box = Box("melt_box", "Melt_Icon", -2, "melt_btn", "Melt1", "Melt4", "Melt9");
+        level.bg_box = Box("bg_box", "BG_Icon", -1, "bg_btn", "BG1", "BG2", "BG3");
+        level.topping_box = Box("topping_box", "Topping_Icon", 0, "top_btn", "Topping1", "Topping2", "Topping3");
+        level.fruit_box = Box("fruit_box", "Fruit_Icon", 1, "fruit_btn", "Fruit1", "Fruit2", "Fruit3");
+        level.chocolate_box = Box("chocolate_box", "Chocolate_Icon", 2, "choc_btn", "Choc1", "Choc2", "Choc3");
+        var piece = new GameObject("pref_obj");
+        piece.AddComponent<tk2dSprite>();
+        piece.AddComponent<Drag1>();
+        piece.AddComponent<Lean.Touch.LeanRotate>().enabled = false;
+        piece.AddComponent<Lean.Touch.LeanScale>().enabled = false;
+        level.pref_obj = Engine.Prefab(piece);
+        var cake = Sprite("Cake", 0, -0.5f);
+        Add<tk2dSprite>("Melt_Chocolate_on_Cake").color = new Color(1, 1, 1, 0);
+        GameObject.Find("Melt_Chocolate_on_Cake").transform.parent = cake.transform;
+        new GameObject("Topping_Container").transform.parent = cake.transform;
+        Add<tk2dSprite>("BG");
+        Sprite("ROTATE", 0, 2).GetComponent<SpriteRenderer>().enabled = false;
+        Sounds("Panel_Button_Sound", "Box_Button_Sound", "Winning_Sound", "Winning_Sound1", "Button_Sound");
+        Button("Next_Button", 8, 1.7f, level, "next_btn");
+    }
+
+    /// <summary>The cake is the one carried over from decorating.</summary>
+    static void Eating()
+    {
+        var level = Add<Scene6>("Scene6");
+        Add<tk2dSprite>("BG");
+        Button("Eat_Again", 8, 2.7f, level, "eat_again_btn");
+        Button("Home_Button", -8, 2.92f, level, "home_btn");
+        Button("Replay_Button", -8, 1.57f, level, "replay_btn");
+        Sounds("Button_Sound");
     }
 }

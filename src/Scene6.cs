@@ -14,6 +14,12 @@ public class Scene6 : MonoBehaviour {
         // otherwise keep the last round's total.
         GameManager.Instance.eat = 0;
         GameObject.Find("BG").GetComponent<tk2dSprite>().SetSprite(GameManager.Instance.bg);
+        // Each tap on the carried-over cake is one bite: its button sends eat_btn to this scene.
+        if (GameObject.Find("Cake").GetComponent<tk2dButton>() == null)
+        {
+            GameObject.Find("Cake").AddComponent<tk2dButton>().messageName = "eat_btn";
+        }
+        GameObject.Find("Cake").GetComponent<tk2dButton>().targetObject = gameObject;
         // The short wait gives the carried-over cake time to settle in the new scene before its
         // toppings are changed.
         yield return new WaitForSeconds(0.3f);
@@ -41,6 +47,10 @@ public class Scene6 : MonoBehaviour {
             }
         }
 	}
+    void eat_btn()
+    {
+        GameManager.Instance.eat++;
+    }
     IEnumerator eat_again_btn()
     {
         GameObject.Find("Button_Sound").GetComponent<AudioSource>().Play();

@@ -65,6 +65,13 @@ namespace UnityEngine
             EndOfFrame();
         }
 
+        /// <summary>Takes an object and its children out of the scene, to be copied by Instantiate.</summary>
+        public static GameObject Prefab(GameObject go)
+        {
+            Remove(go);
+            return go;
+        }
+
         public static void Run(float seconds)
         {
             for (int i = (int)Math.Round(seconds / Time.deltaTime); i > 0; i--) Step();
