@@ -12,11 +12,9 @@ public static class Scenes
 {
     public static readonly (string name, Action lay)[] BuildList =
     {
-        ("MainMenu", MainMenu), ("Scene1", () => Loading<Scene1>()), ("Spawning", Empty), ("Scene7", () => Loading<Scene7>()),
+        ("MainMenu", MainMenu), ("Scene1", () => Loading<Scene1>()), ("Spawning", MiniGame), ("Scene7", () => Loading<Scene7>()),
         ("Scene2", Mixing), ("Scene3", Pouring), ("Scene4", Baking), ("Scene5", Decorating), ("Scene6", Eating),
     };
-
-    static void Empty() { }
 
     static GameObject Sprite(string name, float x = 0, float y = 0, GameObject parent = null, float alpha = 1)
     {
@@ -204,5 +202,53 @@ public static class Scenes
         Button("Home_Button", -8, 2.92f, level, "home_btn");
         Button("Replay_Button", -8, 1.57f, level, "replay_btn");
         Sounds("Button_Sound");
+    }
+
+    static T Box2D<T>(string name, float x, float y, float width, float height, GameObject parent = null) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.parent = parent?.transform;
+        go.transform.localPosition = new Vector3(x, y);
+        go.AddComponent<Collider2D>().size = new Vector2(width, height);
+        return go.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// Obstacles rise past the character; each carries a cone to catch on its right and a losing
+    /// collider2 on its left. collider1 is laid first so that its Update sees the tenth point
+    /// before Spawning's Update moves the score on.
+    /// </summary>
+    static void MiniGame()
+    {
+        Box2D<destroyOnCollection>("collider1", 0, 6.5f, 20, 1);
+        var level = Add<Spawning>("Spawning");
+        GameObject Obstacle(string name, string cone)
+        {
+            var root = Box2D<Collider2D>(name, 0, 0, 1, 0.4f).gameObject;
+            root.tag = "obstacle";
+            Box2D<destroyOnCollection>(cone, 1.2f, 0.3f, 0.6f, 0.6f, root);
+            Box2D<destroyOnCollection>("collider2", -1.2f, 0, 1, 0.4f, root);
+            return Engine.Prefab(root);
+        }
+        level.obstacle1 = Obstacle("obstacle1", "cone1");
+        level.obstacle2 = Obstacle("obstacle2", "cone2");
+        level.obstacle3 = Obstacle("obstacle3", "cone1");
+        level.spawnValues = new Vector3(2, -7, 0);
+        level.scoreTxt = Add<tk2dTextMesh>("scoreTxt", 2, 5.5f);
+        Sprite("bg");
+        Box2D<Rigidbody2D>("character", 0, -1, 0.8f, 0.8f).gameObject.tag = "doll";
+        var left = Sprite("leftJump", -2.5f, -5).AddComponent<moveLeft>();
+        (left.leftMax, left.speed, left.jump) = (-2, 2, 0.5f);
+        left.gameObject.AddComponent<BoxCollider>();
+        var right = Sprite("rightJump", 2.5f, -5).AddComponent<MoveRight>();
+        (right.rightMax, right.speed, right.jump) = (2, 2, 0.5f);
+        right.gameObject.AddComponent<BoxCollider>();
+        Sounds("clickSound", "pointSound", "loseSound", "tadaSound", "welldone");
+        var menu = Sprite("menu");
+        foreach (var (name, x, message) in new[] { ("replayBtn", -1.5f, "replayFunction"), ("homeBtn", 0f, "homeFunction"), ("rateBtn", 1.5f, "rateFunction"), ("Next_Button", 0f, "next_btn") })
+        {
+            var button = Button(Sprite(name, x, name == "Next_Button" ? -1.5f : 0, menu), level, message);
+            button.GetComponent<BoxCollider>().size = Vector3.zero;
+        }
     }
 }

@@ -29,9 +29,7 @@ public class Spawning : MonoBehaviour
 		while (Score<=10)
 		{
 		Debug.Log ("321");
-		// Random.Range with ints excludes its upper bound, so rand is only 1 or 2 and case 3 never
-		// runs.
-		int rand = Random.Range (1, 3);
+		int rand = Random.Range (1, 4);
 		var spawnPos = new Vector3 (Random.Range (-spawnValues.x, spawnValues.x), spawnValues.y, spawnValues.z);
 		switch (rand)
 		{

@@ -68,7 +68,8 @@ namespace UnityEngine
         /// <summary>Takes an object and its children out of the scene, to be copied by Instantiate.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            Remove(go);
+            objects.Remove(go);
+            foreach (var child in go.transform.children) Prefab(child.gameObject);
             return go;
         }
 

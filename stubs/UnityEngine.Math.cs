@@ -68,7 +68,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random rng = new System.Random();
+        static System.Random rng = new System.Random();
+        public static void InitState(int seed) => rng = new System.Random(seed);
         /// <summary>Integer range: max is excluded.</summary>
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (max - min) * (float)rng.NextDouble();
