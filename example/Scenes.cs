@@ -55,9 +55,16 @@ public static class Scenes
     {
         Add<AudioSource>("s_bg").gameObject.AddComponent<BgSoundScript>();
         var menu = Add<MainMenu>("MainMenu");
-        Sprite("Title", 0, 8);
+        var title = Sprite("Title", 0, 8);
+        var rotation = title.AddComponent<Rotstion>();
+        (rotation.rotationvalue, rotation.time) = (5, 1);
+        var frames = title.AddComponent<BlinkAnimation>();
+        frames.animArray = Enumerable.Range(0, 14).Select(i => new Sprite { name = "title" + i }).ToArray();
+        frames.time = 0.1f;
+        Button(title, frames, "statCardAnimation");
         Button("Play_Button", 0, -8, menu, "play_btn").gameObject.AddComponent<ScaleBtnEffect>();
-        Button("Rate_Button", 2.5f, -4.5f, menu, "rate_btn");
+        var jump = Button("Rate_Button", 2.5f, -8, menu, "rate_btn").gameObject.AddComponent<Jump>();
+        (jump.jumpx, jump.jumpy, jump.jumppower, jump.No_ofJumps, jump.Delay) = (2.5f, -4.5f, 1, 1, 1);
         Sounds("Button_Sound");
     }
 
@@ -67,7 +74,8 @@ public static class Scenes
         Sprite("Loading_Text", 0, -3.46f);
         Sprite("Bar2", 0, -4.5f).transform.localScale = new Vector3(1, 0, 1);
         Sprite("Choc", 0, 0, null, 0);
-        Sprite("Melt", 0, 1, null, 0);
+        var shake = Sprite("Melt", 0, 1, null, 0).AddComponent<shake>();
+        (shake.time, shake.strengt, shake.vibrato, shake.randomness) = (1, 0.2f, 10, 90);
         Sprite("DepthMask");
     }
 
@@ -189,6 +197,13 @@ public static class Scenes
         new GameObject("Topping_Container").transform.parent = cake.transform;
         Add<tk2dSprite>("BG");
         Sprite("ROTATE", 0, 2).GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("Melt_Icon").AddComponent<tk2dSprite>();
+        GameObject.Find("Melt_Icon").AddComponent<BlinkEffect>();
+        var zoom = Sprite("1", 0, 3.5f);
+        zoom.transform.localScale = new Vector3(1.2f, 1.2f, 1);
+        zoom.AddComponent<BoxCollider>();
+        zoom.AddComponent<PinchZoom>();
+        Add<UnityEngine.UI.Text>("text", 0, 4.5f);
         Sounds("Panel_Button_Sound", "Box_Button_Sound", "Winning_Sound", "Winning_Sound1", "Button_Sound");
         Button("Next_Button", 8, 1.7f, level, "next_btn");
     }
