@@ -227,26 +227,27 @@ namespace UnityEngine
         public bool flipY;
     }
 
-    public class AudioSource : Behaviour
+    /// <summary>Sounds and particles keep whether they play, and print a line each time they start.</summary>
+    public abstract class Player : Behaviour
     {
+        internal abstract string kind { get; }
         public bool isPlaying { get; private set; }
         public void Play()
         {
             isPlaying = true;
-            Engine.Log("sound: " + name);
+            Engine.Log(kind + ": " + name);
         }
         public void Stop() => isPlaying = false;
     }
 
-    public class ParticleSystem : Component
+    public class AudioSource : Player
     {
-        public bool isPlaying { get; private set; }
-        public void Play()
-        {
-            isPlaying = true;
-            Engine.Log("particles: " + name);
-        }
-        public void Stop() => isPlaying = false;
+        internal override string kind => "sound";
+    }
+
+    public class ParticleSystem : Player
+    {
+        internal override string kind => "particles";
     }
 
     public class BoxCollider : Behaviour
