@@ -101,7 +101,7 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             Triggers();
-            if (pressed != null && !destroyed.Contains(pressed))
+            if (pressed != null && objects.Contains(pressed))
             {
                 string message = pressPhase == 1 ? "OnMouseDown" : pressPhase == 2 ? "OnMouseDrag" : "OnMouseUp";
                 foreach (var b in pressed.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList()) Call(b, message);
@@ -116,7 +116,7 @@ namespace UnityEngine
             foreach (var r in routines.Where(r => r.wake <= now + 1e-6).ToList())
             {
                 routines.Remove(r);
-                if (Alive(r.owner)) Advance(r.owner, r.routine);
+                if (Alive(r.owner)) StartRoutine(r.owner, r.routine);
             }
             foreach (var i in invokes.Where(i => i.at <= now + 1e-6).ToList())
             {
@@ -136,16 +136,16 @@ namespace UnityEngine
         static void Triggers()
         {
             var boxes = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            var overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
-                    if (Overlap(boxes[i], boxes[j])) now.Add((boxes[i], boxes[j]));
-            foreach (var (a, b) in now.Where(p => !touching.Contains(p)))
+                    if (Overlap(boxes[i], boxes[j])) overlapping.Add((boxes[i], boxes[j]));
+            foreach (var (a, b) in overlapping.Where(p => !touching.Contains(p)))
             {
                 foreach (var s in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(s, "OnTriggerEnter2D", b);
                 foreach (var s in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(s, "OnTriggerEnter2D", a);
             }
-            touching = now;
+            touching = overlapping;
         }
 
         static bool Overlap(Collider2D a, Collider2D b)
@@ -191,11 +191,11 @@ namespace UnityEngine
         }
 
         /// <summary>SendMessage: calls the named method, private ones included, on each script of the object.</summary>
-        internal static void Send(GameObject go, string method, bool optional)
+        internal static void Send(GameObject go, string method)
         {
             bool found = false;
             foreach (var b in go.components.OfType<MonoBehaviour>().ToList()) found |= Call(b, method);
-            if (!found && !optional) Debug.LogError($"SendMessage {method} has no receiver!");
+            if (!found) Debug.LogError($"SendMessage {method} has no receiver!");
         }
 
         /// <summary>Calls a script's method by name; one that returns IEnumerator starts as a coroutine.</summary>
@@ -214,9 +214,8 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine) => Advance(owner, routine);
-
-        static void Advance(MonoBehaviour owner, IEnumerator routine)
+        /// <summary>Runs a routine up to its next yield, then waits for what it yielded.</summary>
+        internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine)
         {
             bool more = false;
             Guard(() => more = routine.MoveNext());

@@ -83,7 +83,7 @@ namespace UnityEngine
         /// <summary>Active objects of the loaded scene only.</summary>
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
-        public void SendMessage(string methodName) => Engine.Send(this, methodName, false);
+        public void SendMessage(string methodName) => Engine.Send(this, methodName);
     }
 
     public class Component : Object
