@@ -16,21 +16,22 @@ public static class Scenes
         ("Scene2", Mixing), ("Scene3", Pouring), ("Scene4", Baking), ("Scene5", Decorating), ("Scene6", Eating),
     };
 
-    static GameObject Sprite(string name, float x = 0, float y = 0, GameObject parent = null, float alpha = 1)
+    static GameObject Place(string name, float x = 0, float y = 0, GameObject parent = null)
     {
         var go = new GameObject(name);
         go.transform.parent = parent?.transform;
         go.transform.localPosition = new Vector3(x, y);
+        return go;
+    }
+
+    static GameObject Sprite(string name, float x = 0, float y = 0, GameObject parent = null, float alpha = 1)
+    {
+        var go = Place(name, x, y, parent);
         go.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, alpha);
         return go;
     }
 
-    static T Add<T>(string name, float x = 0, float y = 0) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, y);
-        return go.AddComponent<T>();
-    }
+    static T Add<T>(string name, float x = 0, float y = 0, GameObject parent = null) where T : Component => Place(name, x, y, parent).AddComponent<T>();
 
     static void Sounds(params string[] names)
     {
@@ -192,13 +193,13 @@ public static class Scenes
         piece.AddComponent<Lean.Touch.LeanScale>().enabled = false;
         level.pref_obj = Engine.Prefab(piece);
         var cake = Sprite("Cake", 0, -0.5f);
-        Add<tk2dSprite>("Melt_Chocolate_on_Cake").color = new Color(1, 1, 1, 0);
-        GameObject.Find("Melt_Chocolate_on_Cake").transform.parent = cake.transform;
-        new GameObject("Topping_Container").transform.parent = cake.transform;
+        Add<tk2dSprite>("Melt_Chocolate_on_Cake", 0, 0, cake).color = new Color(1, 1, 1, 0);
+        Place("Topping_Container", 0, 0, cake);
         Add<tk2dSprite>("BG");
         Sprite("ROTATE", 0, 2).GetComponent<SpriteRenderer>().enabled = false;
-        GameObject.Find("Melt_Icon").AddComponent<tk2dSprite>();
-        GameObject.Find("Melt_Icon").AddComponent<BlinkEffect>();
+        var blinking = GameObject.Find("Melt_Icon");
+        blinking.AddComponent<tk2dSprite>();
+        blinking.AddComponent<BlinkEffect>();
         var zoom = Sprite("1", 0, 3.5f);
         zoom.transform.localScale = new Vector3(1.2f, 1.2f, 1);
         zoom.AddComponent<BoxCollider>();
@@ -221,9 +222,7 @@ public static class Scenes
 
     static T Box2D<T>(string name, float x, float y, float width, float height, GameObject parent = null) where T : Component
     {
-        var go = new GameObject(name);
-        go.transform.parent = parent?.transform;
-        go.transform.localPosition = new Vector3(x, y);
+        var go = Place(name, x, y, parent);
         go.AddComponent<Collider2D>().size = new Vector2(width, height);
         return go.AddComponent<T>();
     }

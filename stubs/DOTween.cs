@@ -10,7 +10,7 @@ namespace DG.Tweening
 {
     public enum Ease { Linear, OutQuad, InOutSine }
 
-    public enum LoopType { Restart, Yoyo }
+    public enum LoopType { Yoyo }
 
     public delegate void TweenCallback();
 
@@ -22,7 +22,7 @@ namespace DG.Tweening
         internal Func<float, float> ease = Eases.Get("OutQuad");
         internal object id;
         internal string kind;
-        internal bool paused, yoyo, restart, move;
+        internal bool paused, yoyo, move;
         bool begun;
         readonly Action begin;
         readonly Action<float> apply;
@@ -39,7 +39,8 @@ namespace DG.Tweening
         public Tween SetEase(Ease type) { ease = Eases.Get(type.ToString()); return this; }
         public Tween OnComplete(TweenCallback action) { complete = action; return this; }
         public Tween SetId(object value) { id = value; return this; }
-        public Tween SetLoops(int loops, LoopType type) { yoyo = type == LoopType.Yoyo; restart = !yoyo; return this; }
+        /// <summary>Back and forth without end, the one loop the scenes lay.</summary>
+        public Tween SetLoops(int loops, LoopType type) { yoyo = true; return this; }
         public Tween Pause() { paused = true; return this; }
 
         internal static void StepAll(float dt)
@@ -57,11 +58,11 @@ namespace DG.Tweening
             if (!begun) { begun = true; begin(); }
             elapsed += dt;
             float cycles = duration <= 0 ? 1 : elapsed / duration;
-            if (yoyo || restart)
+            if (yoyo)
             {
                 int n = (int)cycles;
                 float f = cycles - n;
-                apply(ease(yoyo && n % 2 == 1 ? 1 - f : f));
+                apply(ease(n % 2 == 1 ? 1 - f : f));
                 return;
             }
             apply(ease(Math.Min(1, cycles)));

@@ -10,7 +10,7 @@ public class iTween
 {
     public enum EaseType { linear, easeOutBounce, easeOutBack, easeOutSine, easeOutElastic, easeOutExpo }
 
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
 
     public static Hashtable Hash(params object[] args)
     {
@@ -53,9 +53,7 @@ public class iTween
         tween.kind = kind;
         tween.move = kind == "move";
         tween.ease = Eases.Get(args["easetype"]?.ToString() ?? "easeOutExpo");
-        string loop = args["looptype"]?.ToString().ToLowerInvariant();
-        tween.yoyo = loop == "pingpong";
-        tween.restart = loop == "loop";
+        tween.yoyo = args["looptype"]?.ToString().ToLowerInvariant() == "pingpong";
     }
 
     static float Number(object value) => Convert.ToSingle(value);
