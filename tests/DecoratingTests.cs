@@ -39,9 +39,10 @@ public class DecoratingTests : Play
         Start(7);
         foreach (var (icon, card) in new[] { ("Melt_Icon", "Melt1"), ("BG_Icon", "BG1"), ("Topping_Icon", "Topping2"), ("Fruit_Icon", "Fruit1"), ("Topping_Icon", "Topping3"), ("Melt_Icon", "Melt9") })
             Run("click " + icon, "click " + card, "wait 0.3");
-        Run("wait 2");
+        Run("wait 2", "click Next_Button", "wait 1");
         Assert.Equal(0, Count("sound: Winning_Sound"));
         Assert.Equal(8, Of("Next_Button").position.x);
+        Assert.Equal(0, Count("load scene 8 (Scene6)"));
     }
 
     [Fact]

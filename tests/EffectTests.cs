@@ -67,7 +67,7 @@ public class EffectTests : Play
         Assert.Equal(new[] { 0f, 1f }, alphas.Distinct().OrderBy(a => a));
         Start(0);
         var title = GameObject.Find("Title").GetComponent<SpriteRenderer>();
-        Run("click Title");
+        Run("wait 1.5", "click Title");
         var names = new List<string>();
         for (int i = 0; i < 80; i++) { Engine.Step(); if (names.LastOrDefault() != title.sprite?.name) names.Add(title.sprite?.name); }
         Assert.Equal(Enumerable.Range(0, 14).Select(i => "title" + i), names);

@@ -27,7 +27,8 @@ public class MixingTests : Play
         Assert.Equal(0, Count("sound: Flour_Sound"));
         Assert.Equal(0, Of("Flour_in_Bowl").localScale.x);
 
-        GameObject.Find("Scene2").SendMessage("blender_d");
+        GameObject.Find("Scene2").SendMessage("wait1");
+        Run("wait 1.6");
         var mixture = GameObject.Find("Mixture").GetComponent<tk2dSprite>();
         Host.Press("Blender");
         Host.MoveTo(0.2f, -0.5f);
