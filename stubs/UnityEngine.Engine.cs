@@ -78,11 +78,10 @@ namespace UnityEngine
             for (int i = (int)Math.Round(seconds / Time.deltaTime); i > 0; i--) Step();
         }
 
-        /// <summary>Presses an object as the mouse would: false when the mouse is off the 720 by 1280 screen or it has no enabled collider to hit.</summary>
+        /// <summary>Presses an object as the mouse would: false when the mouse is off the screen or it has no enabled collider to hit.</summary>
         public static bool Press(GameObject target)
         {
-            Vector3 m = Input.mousePosition;
-            bool hit = m.x >= 0 && m.x <= 720 && m.y >= 0 && m.y <= 1280 && target.activeInHierarchy && (target.components.OfType<BoxCollider>().Any(c => c.enabled && c.size.magnitude > 0)
+            bool hit = Camera.main.OnScreen(Input.mousePosition) && target.activeInHierarchy && (target.components.OfType<BoxCollider>().Any(c => c.enabled && c.size.magnitude > 0)
                 || target.components.OfType<Collider2D>().Any(c => c.enabled));
             if (hit) { pressed = target; pressPhase = 1; }
             return hit;

@@ -201,6 +201,8 @@ namespace UnityEngine
         float pixelsPerUnit => 640 / orthographicSize;
         public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - 360) / pixelsPerUnit, (p.y - 640) / pixelsPerUnit, p.z);
         public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x * pixelsPerUnit + 360, p.y * pixelsPerUnit + 640, p.z);
+        /// <summary>Whether a pixel point lies on the screen, as a mouse or finger always does.</summary>
+        internal bool OnScreen(Vector3 p) => p.x >= 0 && p.x <= 720 && p.y >= 0 && p.y <= 1280;
     }
 
     public class Sprite : Object { }
