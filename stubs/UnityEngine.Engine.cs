@@ -127,15 +127,17 @@ namespace UnityEngine
             EndOfFrame();
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+        /// <summary>The components of the scene's active objects.</summary>
+        internal static IEnumerable<Component> ActiveComponents() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components);
+
+        static List<MonoBehaviour> Behaviours() => ActiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 
         static bool Alive(Component c) => objects.Contains(c.gameObject) && c.gameObject.components.Contains(c) && c.gameObject.activeInHierarchy;
 
         /// <summary>Sends OnTriggerEnter2D to both sides once for each pair of boxes that begins to overlap.</summary>
         static void Triggers()
         {
-            var boxes = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
+            var boxes = ActiveComponents().OfType<Collider2D>().Where(c => c.enabled).ToList();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)

@@ -44,8 +44,7 @@ namespace UnityEngine
             return copy;
         }
 
-        public static T FindObjectOfType<T>() where T : class =>
-            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : class => Engine.ActiveComponents().OfType<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
