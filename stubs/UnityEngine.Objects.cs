@@ -196,12 +196,13 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public static Camera main { get; } = new Camera();
+        const float width = 720, height = 1280;
         public float orthographicSize = 6.4f;
-        float pixelsPerUnit => 640 / orthographicSize;
-        public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - 360) / pixelsPerUnit, (p.y - 640) / pixelsPerUnit, p.z);
-        public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x * pixelsPerUnit + 360, p.y * pixelsPerUnit + 640, p.z);
+        float pixelsPerUnit => height / 2 / orthographicSize;
+        public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - width / 2) / pixelsPerUnit, (p.y - height / 2) / pixelsPerUnit, p.z);
+        public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x * pixelsPerUnit + width / 2, p.y * pixelsPerUnit + height / 2, p.z);
         /// <summary>Whether a pixel point lies on the screen, as a mouse or finger always does.</summary>
-        internal bool OnScreen(Vector3 p) => p.x >= 0 && p.x <= 720 && p.y >= 0 && p.y <= 1280;
+        internal bool OnScreen(Vector3 p) => p.x >= 0 && p.x <= width && p.y >= 0 && p.y <= height;
     }
 
     public class Sprite : Object { }
