@@ -15,11 +15,12 @@ public class Scene6 : MonoBehaviour {
         GameManager.Instance.eat = 0;
         GameObject.Find("BG").GetComponent<tk2dSprite>().SetSprite(GameManager.Instance.bg);
         // Each tap on the carried-over cake is one bite: its button sends eat_btn to this scene.
-        if (GameObject.Find("Cake").GetComponent<tk2dButton>() == null)
+        GameObject cake = GameObject.Find("Cake");
+        if (cake.GetComponent<tk2dButton>() == null)
         {
-            GameObject.Find("Cake").AddComponent<tk2dButton>().messageName = "eat_btn";
+            cake.AddComponent<tk2dButton>().messageName = "eat_btn";
         }
-        GameObject.Find("Cake").GetComponent<tk2dButton>().targetObject = gameObject;
+        cake.GetComponent<tk2dButton>().targetObject = gameObject;
         // The short wait gives the carried-over cake time to settle in the new scene before its
         // toppings are changed.
         yield return new WaitForSeconds(0.3f);
