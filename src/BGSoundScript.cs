@@ -2,9 +2,19 @@ using UnityEngine;
 
 public class BgSoundScript : MonoBehaviour {
 
+    // The copy kept from the first load; a copy laid by a later load of the menu removes itself.
+    static BgSoundScript instance;
+
 	// Use this for initialization
 	void Start () 
     {
+        if (instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
+
         // Kept across scene loads so the background music does not restart on every scene change.
         DontDestroyOnLoad(gameObject);
 

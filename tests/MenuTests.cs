@@ -25,6 +25,8 @@ public class MenuTests : Play
         Run("wait 1");
         Assert.Equal(1, Count("sound: s_bg"));
         Assert.True(GameObject.Find("s_bg").GetComponent<AudioSource>().isPlaying);
+        GameObject.Find("s_bg").SetActive(false);
+        Assert.Null(GameObject.Find("s_bg"));
     }
 
     [Fact]

@@ -11,7 +11,7 @@ public abstract class Play : System.IDisposable
     /// <summary>Starts the game afresh at a scene: the game's own singletons are made anew, as on a new launch.</summary>
     protected static void Start(int level)
     {
-        foreach (var type in new[] { typeof(ShowAds), typeof(GameManager) })
+        foreach (var type in new[] { typeof(ShowAds), typeof(GameManager), typeof(BgSoundScript) })
             type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Host.Start(level);
     }
