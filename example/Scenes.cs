@@ -201,7 +201,6 @@ public static class Scenes
         blinking.AddComponent<tk2dSprite>();
         blinking.AddComponent<BlinkEffect>();
         var zoom = Sprite("1", 0, 3.5f);
-        zoom.transform.localScale = new Vector3(1.2f, 1.2f, 1);
         zoom.AddComponent<BoxCollider>();
         zoom.AddComponent<PinchZoom>();
         Add<UnityEngine.UI.Text>("text", 0, 4.5f);

@@ -50,7 +50,7 @@ public class PinchZoom : MonoBehaviour {
 			float   A = A1 - A2;
 			GameObject.Find("text").GetComponent<Text>().text = A.ToString();
 
-			if(gameObject.transform.localScale.x > ScaleLimit)
+			if(gameObject.transform.localScale.x >= ScaleLimit)
 			{	
 				if(A>0)
 				{
