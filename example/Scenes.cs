@@ -228,13 +228,12 @@ public static class Scenes
 
     /// <summary>
     /// Obstacles rise past the character; each carries a cone to catch on its right and a losing
-    /// collider2 on its left. collider1 is laid first so that its Update sees the tenth point
-    /// before Spawning's Update moves the score on.
+    /// collider2 on its left.
     /// </summary>
     static void MiniGame()
     {
-        Box2D<destroyOnCollection>("collider1", 0, 6.5f, 20, 1);
         var level = Add<Spawning>("Spawning");
+        Box2D<destroyOnCollection>("collider1", 0, 6.5f, 20, 1);
         GameObject Obstacle(string name, string cone)
         {
             var root = Box2D<Collider2D>(name, 0, 0, 1, 0.4f).gameObject;

@@ -96,6 +96,8 @@ public class Spawning : MonoBehaviour
             {
                 GameObject.Find("tadaSound").GetComponent<AudioSource>().Play();
                 GameObject.Find("welldone").GetComponent<AudioSource>().Play();
+                // The tenth point ends the round the same way as touching a losing collider.
+                destroyOnCollection.show = true;
                 // Setting Score to 111 puts it above 10, which stops the spawn loop and makes the
                 // win sounds play only once.
                 Score = 111;

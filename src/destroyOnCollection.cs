@@ -64,8 +64,9 @@ public class destroyOnCollection : MonoBehaviour
     }
     void Update()
     {
-        // Score of exactly 10 ends the round the same way as touching a losing collider.
-        if (show == true || Spawning.Score == 10)
+        // Raised by a losing collider, or by Spawning at the tenth point, in whichever order the
+        // Updates run.
+        if (show == true)
         {
             // Removing both movement components stops the controls before the menu is shown.
             Destroy(GameObject.Find("leftJump").GetComponent<moveLeft>());
