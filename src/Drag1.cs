@@ -72,5 +72,10 @@ public class Drag1 : MonoBehaviour
         Cursor.visible = true;
         GetComponent<LeanRotate>().enabled =false;
         GetComponent<LeanScale>().enabled =false;
+
+        if (ActionUpEvent != null)
+        {
+            ActionUpEvent();
+        }
     }
 }
