@@ -86,7 +86,7 @@ public class EffectTests : Play
         Assert.Equal(2, Of("1").localScale.x, 2);
         Assert.StartsWith("-", GameObject.Find("text").GetComponent<UnityEngine.UI.Text>().text);
         Run("pinch 1 0.5 0");
-        Assert.InRange(Of("1").localScale.x, 1, 1.05f);
+        Assert.Equal(1, Of("1").localScale.x, 2);
         Run("pinch 1 0.5 0");
         Assert.InRange(Of("1").localScale.x, 1, 1.05f);
         Input.touches = new[] { new Touch { position = new Vector2(0, 0), deltaPosition = new Vector2(-10, 0) }, new Touch { position = new Vector2(100, 0) } };
