@@ -7,16 +7,15 @@ using DG.Tweening;using UnityEngine.UI;
 /// </summary>
 public class Scene5 : MonoBehaviour {
     public GameObject melt_box, bg_box, topping_box, fruit_box, chocolate_box, pref_obj;
-    GameObject Obj_1;
+    GameObject piece;
     public GameObject part;
     public GameObject part2;
     public ScrollRect buttons;
     /// <summary>
-    /// count is melt, count1 backdrop, count2 topping, count3 fruit and count4 chocolate; the win
-    /// check needs every one to be at least 1.
+    /// One count for each kind of pick; the win check needs every one to be at least 1.
     /// </summary>
-    int count = 0, count1 = 0, count2 = 0, count3 = 0, count4 = 0;
-    bool helper;
+    int meltCount = 0, bgCount = 0, toppingCount = 0, fruitCount = 0, chocolateCount = 0;
+    bool won;
 	// Use this for initialization
 	void Start () {
 
@@ -24,7 +23,7 @@ public class Scene5 : MonoBehaviour {
         StartCoroutine(AutoScroll(buttons, 0.0f, 1f, 0.5f));
     }
 
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         // Waits half a second before starting so the scroll animation begins after the scene has
         // finished appearing.
@@ -37,19 +36,19 @@ public class Scene5 : MonoBehaviour {
             // Dividing by duration makes t reach 1 after that many seconds; for example, with 0.5
             // s at 60 fps t grows by about 0.033 per frame.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;//Method returned IEnumerator in every frame
         }
     }
 	// Update is called once per frame
 	void Update () {
-        if (!helper)
+        if (!won)
         {
-            if (count >= 1 && count1 >= 1 && count2 >= 1 && count3 >= 1 && count4 >= 1)
+            if (meltCount >= 1 && bgCount >= 1 && toppingCount >= 1 && fruitCount >= 1 && chocolateCount >= 1)
             {
-                // helper latches after the first success so the particles, sound and button move
+                // won latches after the first success so the particles, sound and button move
                 // play once, even though the counters keep rising.
-                helper = true;
+                won = true;
                 part.GetComponent<ParticleSystem>().Play();
                 GameObject.Find("Winning_Sound").GetComponent<AudioSource>().Play();
                 iTween.MoveTo(GameObject.Find("Next_Button"), iTween.Hash("x", 2.69f, "y", 1.7f));
@@ -134,7 +133,7 @@ public class Scene5 : MonoBehaviour {
         }
         // Alpha is set to 1 because the melt layer stays invisible until the first pick.
         GameObject.Find("Melt_Chocolate_on_Cake").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
-        count++;
+        meltCount++;
     }
 
     public void bg_icon()
@@ -157,7 +156,7 @@ public class Scene5 : MonoBehaviour {
         part2.GetComponent<ParticleSystem>().Play();
         GameObject.Find("Winning_Sound1").GetComponent<AudioSource>().Play();
         GameManager.Instance.bg = GetName.clickedCardName;
-        count1++;
+        bgCount++;
     }
     public void topping_icon()
     {
@@ -177,19 +176,19 @@ public class Scene5 : MonoBehaviour {
         float PosY = UnityEngine.Random.Range(0.28f, -0.5f);
         yield return new WaitForSeconds(0.2f);
         topping_box.SetActive(false);
-        Obj_1 = Instantiate(pref_obj);
+        piece = Instantiate(pref_obj);
         // Each new piece starts above the screen and tweens down to a random spot on the cake over
         // 0.2 seconds.
-        Obj_1.transform.position = new Vector3(0.169002f, 6.161102f, 0);
-        Obj_1.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
-        Obj_1.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
+        piece.transform.position = new Vector3(0.169002f, 6.161102f, 0);
+        piece.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
+        piece.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
         // Parenting under Topping_Container lets the eating scene find every placed piece and ties
         // them to the cake that carries over.
-        Obj_1.transform.parent = GameObject.Find("Topping_Container").transform;
+        piece.transform.parent = GameObject.Find("Topping_Container").transform;
         // The collider size is set for each category so touch rotate and scale hit the visible
         // sprite at its scale.
-        Obj_1.GetComponent<BoxCollider>().size = new Vector2(1.3f, 1.07f);
-        count2++;
+        piece.GetComponent<BoxCollider>().size = new Vector2(1.3f, 1.07f);
+        toppingCount++;
         GameObject.Find("ROTATE").GetComponent<SpriteRenderer>().enabled = true;
     }
 
@@ -209,14 +208,14 @@ public class Scene5 : MonoBehaviour {
         float PosY = UnityEngine.Random.Range(0.28f, -0.5f);
         yield return new WaitForSeconds(0.2f);
         fruit_box.SetActive(false);
-        Obj_1 = Instantiate(pref_obj);
-        Obj_1.transform.position = new Vector3(0.169002f, 6.161102f, 0);
-        Obj_1.transform.localScale = new Vector2(0.5f, 0.5f);
-        Obj_1.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
-        Obj_1.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
-        Obj_1.transform.parent = GameObject.Find("Topping_Container").transform;
-        Obj_1.GetComponent<BoxCollider>().size = new Vector2(2.67f, 1.3f);
-        count3++;
+        piece = Instantiate(pref_obj);
+        piece.transform.position = new Vector3(0.169002f, 6.161102f, 0);
+        piece.transform.localScale = new Vector2(0.5f, 0.5f);
+        piece.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
+        piece.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
+        piece.transform.parent = GameObject.Find("Topping_Container").transform;
+        piece.GetComponent<BoxCollider>().size = new Vector2(2.67f, 1.3f);
+        fruitCount++;
         GameObject.Find("ROTATE").GetComponent<SpriteRenderer>().enabled = true;
     }
 
@@ -236,14 +235,14 @@ public class Scene5 : MonoBehaviour {
         float PosY = UnityEngine.Random.Range(0.28f, -0.5f);
         yield return new WaitForSeconds(0.2f);
         chocolate_box.SetActive(false);
-        Obj_1 = Instantiate(pref_obj);
-        Obj_1.transform.position = new Vector3(0.169002f, 6.161102f, 0);
-        Obj_1.transform.localScale = new Vector2(0.6f, 0.6f);
-        Obj_1.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
-        Obj_1.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
-        Obj_1.transform.parent = GameObject.Find("Topping_Container").transform;
-        Obj_1.GetComponent<BoxCollider>().size = new Vector2(2.3f, 1.57f);
-        count4++;
+        piece = Instantiate(pref_obj);
+        piece.transform.position = new Vector3(0.169002f, 6.161102f, 0);
+        piece.transform.localScale = new Vector2(0.6f, 0.6f);
+        piece.GetComponent<tk2dSprite>().SetSprite(GetName.clickedCardName);
+        piece.transform.DOLocalMove(new Vector2(PosX, PosY), 0.2f);
+        piece.transform.parent = GameObject.Find("Topping_Container").transform;
+        piece.GetComponent<BoxCollider>().size = new Vector2(2.3f, 1.57f);
+        chocolateCount++;
         GameObject.Find("ROTATE").GetComponent<SpriteRenderer>().enabled = true;
     }
 }
