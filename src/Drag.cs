@@ -19,7 +19,7 @@ public class Drag : MonoBehaviour
     /// Stays 0 until the blender first enters the mixing zone, then 1, so later entries resume the
     /// mixture animation instead of restarting it.
     /// </summary>
-    private int a;
+    private int mixStarted;
 
     void Start()
     {
@@ -212,14 +212,14 @@ public class Drag : MonoBehaviour
 
                 // On first entry the separate ingredient sprites are hidden and the combined
                 // Mixture animation is started.
-                if (a == 0)
+                if (mixStarted == 0)
                 {
                     GameObject.Find("Flour_in_Bowl").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     GameObject.Find("Sugar_in_Bowl").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     GameObject.Find("Chocolate_in_Bowl").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     GameObject.Find("Milk_in_Bowl").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
                     GameObject.Find("Mixture").GetComponent<tk2dSpriteAnimator>().Play();
-                    a = 1;
+                    mixStarted = 1;
                 }
                 else
                 {
@@ -229,7 +229,7 @@ public class Drag : MonoBehaviour
             else
             {
                 // Leaving the zone pauses the animation, but only once it has been started.
-                if (a == 1)
+                if (mixStarted == 1)
                 {
                     GameObject.Find("Mixture").GetComponent<tk2dSpriteAnimator>().Pause();
 

@@ -12,7 +12,7 @@ public class Scene2 : MonoBehaviour {
 	public GameObject part;
 	[HideInInspector]
 	public bool helper;
-	bool helper1;
+	bool blenderDone;
 	public bool h;
 
 	/// <summary>
@@ -22,7 +22,7 @@ public class Scene2 : MonoBehaviour {
 
 		
 		helper = false;
-		helper1 = false;
+		blenderDone = false;
 		h = false;
 		yield return new WaitForSeconds (.5f);
 
@@ -47,12 +47,12 @@ public class Scene2 : MonoBehaviour {
 	void Update () {
 	
 
-		// helper1 makes this run once; the blender step ends when Mixture's tk2d sprite reaches
+		// blenderDone makes this run once; the blender step ends when Mixture's tk2d sprite reaches
 		// egg_sugar_mixer04.
-		if (helper1 == false) {
+		if (blenderDone == false) {
 			if ((GameObject.Find ("Mixture").GetComponent<tk2dSprite>().CurrentSprite.name == "egg_sugar_mixer04" )) {
 			
-				helper1 =true;
+				blenderDone =true;
 				// Drag is removed first, so the blender can't be grabbed while it lifts and slides
 				// off.
 				dragdestroy(GameObject.Find("Blender"));

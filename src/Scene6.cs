@@ -5,11 +5,11 @@ using System.Collections;using UnityEngine.Advertisements;
 /// after five bites.
 /// </summary>
 public class Scene6 : MonoBehaviour {
-    bool helper;
+    bool buttonsShown;
     public GameObject p;
     IEnumerator Start()
     {
-        helper = false;
+        buttonsShown = false;
         // The bite count is reset here because GameManager outlives each scene load and would
         // otherwise keep the last round's total.
         GameManager.Instance.eat = 0;
@@ -36,12 +36,12 @@ public class Scene6 : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        if (!helper)
+        if (!buttonsShown)
         {
-            // Five bites end the round; helper makes sure the buttons animate in only once.
+            // Five bites end the round; buttonsShown makes sure the buttons animate in only once.
             if (GameManager.Instance.eat >= 5)
             {
-                helper = true;
+                buttonsShown = true;
                 iTween.MoveTo(GameObject.Find("Eat_Again"), iTween.Hash("x", 1.97f, "y", 2.7f));//animation for eatagain button
                 iTween.MoveTo(GameObject.Find("Home_Button"), iTween.Hash("x", -2.47f, "y", 2.92f));//animation for home button
                 iTween.MoveTo(GameObject.Find("Replay_Button"), iTween.Hash("x", -2.42f, "y", 1.57f));//animation for replay button
