@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class PinchZoom : MonoBehaviour {
 
-	private string name;
+	private string pressedName;
 
 	
 	private Vector3 _mouseReference;
@@ -15,8 +15,8 @@ public class PinchZoom : MonoBehaviour {
 	private Vector3 _rotation = Vector3.zero;
 	
 	void OnMouseDown() {
-		name = gameObject.name;
-		print ("name  = " + name);
+		pressedName = gameObject.name;
+		print ("name  = " + pressedName);
 		_isRotating = true;
 		_mouseReference = Input.mousePosition;
 	}
@@ -27,11 +27,11 @@ public class PinchZoom : MonoBehaviour {
 
 
 
-		// Only an object named "1" that was last pressed responds; OnMouseUp sets name to "-", so
-		// releasing ends the pinch.
-		if (name == "1")
+		// Only an object named "1" that was last pressed responds; OnMouseUp sets pressedName to
+		// "-", so releasing ends the pinch.
+		if (pressedName == "1")
 		{
-			print ("name  = i n fix =  " + name);
+			print ("name  = i n fix =  " + pressedName);
 			if (Input.touchCount == 2)
 		{
 			Touch  t1 = Input.GetTouch(0);
@@ -41,22 +41,22 @@ public class PinchZoom : MonoBehaviour {
 			
 			Vector2 t2p = t2.position - t2.deltaPosition;
 			
-			float   A1 = (t1p - t2p).magnitude;
+			float   previousGap = (t1p - t2p).magnitude;
 			
-			float   A2 = (t1.position - t2.position).magnitude;
+			float   currentGap = (t1.position - t2.position).magnitude;
 			
-			// A is how much the finger gap shrank this step: positive when pinching in (scale
+			// shrink is how much the finger gap shrank this step: positive when pinching in (scale
 			// -0.1), negative when spreading (scale +0.1).
-			float   A = A1 - A2;
-			GameObject.Find("text").GetComponent<Text>().text = A.ToString();
+			float   shrink = previousGap - currentGap;
+			GameObject.Find("text").GetComponent<Text>().text = shrink.ToString();
 
 			if(gameObject.transform.localScale.x >= ScaleLimit)
 			{	
-				if(A>0)
+				if(shrink>0)
 				{
 					gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x - 0.1f,gameObject.transform.localScale.y-0.1f);}
 
-				if(A<0)
+				if(shrink<0)
 				{
 					gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x + 0.1f,gameObject.transform.localScale.y+0.1f);
 				}
@@ -77,8 +77,8 @@ public class PinchZoom : MonoBehaviour {
 	}}
 	
 	void OnMouseUp() {
-		name = "-";
-		print ("up" + name);
+		pressedName = "-";
+		print ("up" + pressedName);
 		_isRotating = false;
 	}
 }
