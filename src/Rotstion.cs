@@ -10,8 +10,7 @@ public class Rotstion : MonoBehaviour
     {
         // Starts at -rotationvalue so the loop swings evenly; 10 gives -10 to +10, assuming a
         // start at z 0.
-        float t = rotationvalue * -1f;
-        gameObject.transform.Rotate(new Vector3(0, 0, t));
+        gameObject.transform.Rotate(new Vector3(0, 0, -rotationvalue));
         iTween.RotateTo(gameObject,iTween.Hash("z", rotationvalue, "time", time,"looptype","pingpong","easetype", iTween.EaseType.linear));
     }
 

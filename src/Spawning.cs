@@ -19,7 +19,7 @@ public class Spawning : MonoBehaviour
         GameObject.Find("menu").transform.localScale = new Vector2(0,0);
 		Score = 0;
 		iTween.MoveTo(GameObject.Find("bg"), iTween.Hash("y", -57f, "time", 15f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
-		spawnObj = (GameObject)Instantiate (obstacle1, new Vector3 (-1.57f, -6.71f, 0f), Quaternion.identity);
+		spawnObj = Instantiate (obstacle1, new Vector3 (-1.57f, -6.71f, 0f), Quaternion.identity);
 		iTween.MoveTo (spawnObj, iTween.Hash ("y", 7f, "time", 10f, "easetype", iTween.EaseType.linear));
 		StartCoroutine (spawn ());
 	}
@@ -34,13 +34,13 @@ public class Spawning : MonoBehaviour
 		switch (rand)
 		{
 		case 1:
-		spawnObj = (GameObject)Instantiate (obstacle1, spawnPos, Quaternion.identity);
+		spawnObj = Instantiate (obstacle1, spawnPos, Quaternion.identity);
 			break;
 		case 2:
-		spawnObj = (GameObject)Instantiate (obstacle2, spawnPos, Quaternion.identity);
+		spawnObj = Instantiate (obstacle2, spawnPos, Quaternion.identity);
 			break;
         case 3:
-		spawnObj = (GameObject)Instantiate (obstacle3, spawnPos, Quaternion.identity);
+		spawnObj = Instantiate (obstacle3, spawnPos, Quaternion.identity);
 			break;
 		}
 		
