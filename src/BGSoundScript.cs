@@ -18,7 +18,7 @@ public class BgSoundScript : MonoBehaviour {
         // Kept across scene loads so the background music does not restart on every scene change.
         DontDestroyOnLoad(gameObject);
 
-        // The isPlaying check stops a second Start from restarting the music partway through.
+        // The music is started only if it is not already playing; later copies never get here.
         if (!GameObject.Find("s_bg").GetComponent<AudioSource>().isPlaying)
         {
             GameObject.Find("s_bg").GetComponent<AudioSource>().Play();
